@@ -1,0 +1,59 @@
+public partial class search01 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+{
+    protected newslist Newslist1;
+    protected System.Web.UI.WebControls.Repeater list;
+    protected System.Web.UI.WebControls.Label Label1;
+    protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
+    protected System.Web.UI.HtmlControls.HtmlForm form1;
+
+    private static string SqlText(string value)
+    {
+        return value == null ? null : value.Replace("'", "''");
+    }
+
+    private void ShowData()
+    {
+        if (!IsPostBack)
+        {
+            // The plate is the region prefix plus the number. C# treats a null operand as empty
+            // when concatenating, so this is never null, even when a field is missing.
+            string type = Request.Form["select"] + Request.Form["number"];
+            Session["num"] = type.ToString();
+            System.Data.DataSet ds = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(type) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
+            list.DataSource = ds;
+            list.DataBind();
+        }
+        // This needs Session["num"] to have been set on the first, non-postback request.
+        string veo = Session["num"].ToString();
+        System.Data.DataSet dss = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(veo) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
+        list.DataSource = dss;
+        list.DataBind();
+    }
+    protected void Page_Load(object sender, System.EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            string plateNumber = Request.Form["select"] + Request.Form["number"];
+            int tempss = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(plateNumber) + "'");
+            if (!(tempss >= 1))
+            {
+                // The entered plate is HTML-encoded because it is echoed into the page.
+                Label1.Text = "(" + System.Web.HttpUtility.HtmlEncode(plateNumber) + ")此车牌号码无违法记录！";
+            }
+            else
+            {
+                AspNetPager1.RecordCount = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(plateNumber) + "'");
+                ShowData();
+            }
+        }
+        ShowData();
+        // The record count is refreshed from the session plate on each request so paging stays
+        // correct on postbacks.
+        string tt = Session["num"].ToString();
+        AspNetPager1.RecordCount = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(tt) + "'");
+    }
+    protected void AspNetPager1_PageChanged(object sender, System.EventArgs e)
+    {
+        ShowData();
+    }
+}
