@@ -10,6 +10,11 @@ using System.Data.SqlClient;
 
 public partial class _Default : System.Web.UI.Page
 {
+    protected DataList DataList1;
+    protected DataList DataList2;
+    protected DataList DataList3;
+    protected Label Label1;
+
     /// <summary>
     /// Same width rule as newslist.checklen: chars above 127 count 2, and past length the string is
     /// cut and "..." is appended.

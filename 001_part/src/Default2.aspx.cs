@@ -8,6 +8,8 @@ using System.Web.UI.HtmlControls;
 
 public partial class Default2 : System.Web.UI.Page
 {
+    protected Label Label1;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         // Doubled quotes keep the address inside the SQL string literal.

@@ -9,6 +9,11 @@ using System.Data.SqlClient;
 
 public partial class news : System.Web.UI.Page
 {
+    protected Label Label1;
+    protected Label Label2;
+    protected Label Label3;
+    protected Label Label4;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         string id = Request.QueryString["id"];

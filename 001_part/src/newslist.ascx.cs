@@ -10,6 +10,10 @@ using System.Data.SqlClient;
 
 public partial class newslist : System.Web.UI.UserControl
 {
+    protected DataList DataList1;
+    protected DataList DataList2;
+    protected DataList DataList3;
+
 
     /// <summary>
     /// Counts chars above 127 as width 2 and others as 1. Once the width passes length, it keeps

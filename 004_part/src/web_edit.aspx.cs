@@ -9,6 +9,11 @@ using System.Web.UI.HtmlControls;
 
 public partial class admin_web_edit : System.Web.UI.Page
 {
+    protected TextBox TextBox1;
+    protected TextBox TextBox2;
+    protected FredCK.FCKeditorV2.FCKeditor FCKeditor1;
+    protected Label Label1;
+
     private static string SqlText(string value)
     {
         return value == null ? null : value.Replace("'", "''");

@@ -8,6 +8,9 @@ using System.Web.UI.HtmlControls;
 
 public partial class admin_login : System.Web.UI.Page
 {
+    protected TextBox user;
+    protected TextBox pwd;
+
     private static string SqlText(string value)
     {
         return value == null ? null : value.Replace("'", "''");

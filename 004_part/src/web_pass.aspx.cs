@@ -8,6 +8,10 @@ using System.Web.UI.HtmlControls;
 
 public partial class admin_pass : System.Web.UI.Page
 {
+    protected TextBox user;
+    protected TextBox pwd;
+    protected TextBox con_pwd;
+
     private static string SqlText(string value)
     {
         return value == null ? null : value.Replace("'", "''");
