@@ -18,6 +18,7 @@ public class HomeTests(Site site)
         Assert.DoesNotContain(">公告1<", html);
         Assert.Contains(">通知：道路施工期间请绕行...<", html);
         Assert.Contains($"news.aspx?id={gs}&type=GS'>公示一<", html);
+        Assert.Matches("action=\"search01.aspx\".*name=\"select\".*name=\"number\".*action=\"search02.aspx\".*name=\"otherno\"", html.ReplaceLineEndings(""));
         int count = int.Parse(Regex.Match(html, @"当前共有(\d+)人").Groups[1].Value);
         Assert.Contains($"当前共有{count + 1}人", new Client(site).Get("Default.aspx"));
     }

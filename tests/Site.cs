@@ -93,6 +93,9 @@ public class Client(Site site)
         return Post(path, form);
     }
 
+    public string Post(string path, params (string name, string value)[] fields) =>
+        Post(path, new FormUrlEncodedContent(fields.Select(f => KeyValuePair.Create(f.name, f.value))));
+
     public string Post(string path, HttpContent content)
     {
         var response = http.PostAsync(path, content).Result;
