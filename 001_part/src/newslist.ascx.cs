@@ -14,7 +14,6 @@ public partial class newslist : System.Web.UI.UserControl
     protected DataList DataList2;
     protected DataList DataList3;
 
-
     /// <summary>
     /// Counts chars above 127 as width 2 and others as 1. Once the width passes length, it keeps
     /// the chars before and appends "...". For length 5, "ab中文c" gives widths 1,2,4,6, so the
