@@ -25,11 +25,12 @@ public class AdminWorkTests(Site site)
         (string, string)[] fields = [("nc_number", "冀E50005"), ("nc_action", "违法停车"), ("nc_time", "2026-12-02"), ("Button1", "添加")];
         Assert.Contains("添加记录成功！", client.PostBack("admin/index.aspx", fields, ("car.gif", "image/gif", Gif)));
         Assert.Contains("文件已经存在", client.PostBack("admin/index.aspx", fields, ("car.gif", "image/gif", Gif)));
-        Assert.Contains("文件类型不符", client.PostBack("admin/index.aspx", fields, ("car.jpg", "image/jpeg", Gif)));
+        Assert.Contains("文件类型不符", client.PostBack("admin/index.aspx", fields, ("car.aspx", "image/gif", Gif)));
+        Assert.Contains("添加记录成功！", client.PostBack("admin/index.aspx", fields, ("car.jpg", "image/jpeg", Gif)));
 
         Assert.Contains("<td>冀E50005</td><td>火车站广场</td><td>违法停车</td><td>2026-12-02</td><td><img src='pic/car.gif'", client.Post("search02.aspx", ("otherno", "冀E50005")));
         Assert.Equal(Gif, new HttpClient().GetByteArrayAsync(new Uri(site.Address, "pic/car.gif")).Result);
-        Assert.Equal(1L, site.Sql("select count(*) from nc_admin_car where nc_number = '冀E50005'"));
+        Assert.Equal(2L, site.Sql("select count(*) from nc_admin_car where nc_number = '冀E50005'"));
     }
 
     [Fact]
@@ -40,6 +41,19 @@ public class AdminWorkTests(Site site)
         client.Get("admin/add.aspx?type=GS");
         Assert.Contains("alert('您还未登陆，请先登陆！')", client.PostBack("admin/add.aspx?type=GS", [("TextBox1", "未登录的文章"), ("Button1", "提交")]));
         Assert.Equal(0L, site.Sql("select count(*) from nc_text_gongshi where nc_title = '未登录的文章'"));
+
+        long car = (long)site.Sql("insert into nc_admin_car (nc_number) values ('鲁G70007') returning id");
+        Assert.Contains("alert('您还未登陆，请先登陆！')", new Client(site).Get($"admin/del.aspx?id={car}"));
+        Assert.Equal(1L, site.Sql("select count(*) from nc_admin_car where id = @p0", car));
+
+        long id = (long)site.Sql("insert into nc_text_gonggao (nc_title, nc_content, nc_bumen, nc_type) values ('原标题', '内容', '秩序科', 'GG') returning id");
+        Assert.DoesNotContain("原标题", new Client(site).Get($"admin/web_edit.aspx?id={id}&type=GG"));
+        client = Admin();
+        string form = client.Get($"admin/web_edit.aspx?id={id}&type=GG");
+        client.Get("admin/quit.aspx?exit=q");
+        client.Html = form;
+        client.PostBack($"admin/web_edit.aspx?id={id}&type=GG", [("TextBox1", "退出后的标题"), ("Button1", "更新")]);
+        Assert.Equal("原标题", site.Sql("select nc_title from nc_text_gonggao where id = @p0", id));
     }
 
     [Fact]

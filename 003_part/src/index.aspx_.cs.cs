@@ -67,8 +67,10 @@ using System.IO;
             if (FileUpload1.HasFile)
             {
                 string ContentType = FileUpload1.PostedFile.ContentType;  //获取文件类型
+                string Extension = Path.GetExtension(FileUpload1.PostedFile.FileName).ToLower();  //获取扩展名
 
-                if (ContentType == "image/bmp" || ContentType == "image/gif" || ContentType == "image/pjpeg")
+                if ((ContentType == "image/bmp" || ContentType == "image/gif" || ContentType == "image/pjpeg" || ContentType == "image/jpeg")
+                    && (Extension == ".bmp" || Extension == ".gif" || Extension == ".jpg" || Extension == ".jpeg"))
                 {
                     string FileName = FileUpload1.PostedFile.FileName;
                     FileInfo fileInfo = new FileInfo(FileName);
