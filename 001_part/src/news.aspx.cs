@@ -24,9 +24,9 @@ public partial class news : System.Web.UI.Page
         int.TryParse(id, out newsId);
 
         Socut.Reader reader;
-        // Equals is case-sensitive, so any type other than exactly "GG" or "TZ" reads
+        // Equals is case-sensitive, so any type other than exactly "GG" or "TZ", or none, reads
         // nc_text_gongshi.
-        if (type.Equals("GG"))
+        if ("GG".Equals(type))
         {
             reader = new Socut.Reader("select * from nc_text_gonggao where id=" + newsId.ToString());
             // If no row matches, the labels keep their markup values. If several rows match, the
@@ -40,7 +40,7 @@ public partial class news : System.Web.UI.Page
             }
             reader.Close();
         }
-        else if (type.Equals("TZ"))
+        else if ("TZ".Equals(type))
         {
             reader = new Socut.Reader("select * from nc_text_tongzhi where id=" + newsId.ToString());
             while (reader.Read())

@@ -19,9 +19,9 @@ public partial class search02 : System.Web.UI.Page, System.Web.SessionState.IReq
     {
         if (!IsPostBack)
         {
-            // On the first request the plate comes from the posted otherno field. ToString below
-            // throws if that field was not posted.
-            string otherno = Request.Form["otherno"];
+            // On the first request the plate comes from the posted otherno field. A page opened
+            // without it searches for an empty plate.
+            string otherno = Request.Form["otherno"] ?? "";
             // Later postbacks, such as page changes, don't resend otherno, so the plate is kept in
             // session for them.
             Session["num"] = otherno.ToString();

@@ -36,7 +36,7 @@ public partial class admin_add : System.Web.UI.Page
         }
         else
         {
-            if (Request.QueryString["type"].Equals("GG"))
+            if ("GG".Equals(Request.QueryString["type"]))
             {
                 string title = this.TextBox1.Text;
 
@@ -48,7 +48,7 @@ public partial class admin_add : System.Web.UI.Page
 
                 Response.Write("<script>alert('文章录入完毕！');window.close();</script>");
             }
-            else if (Request.QueryString["type"].Equals("TZ"))
+            else if ("TZ".Equals(Request.QueryString["type"]))
             {
                 string title = this.TextBox1.Text;
 
