@@ -53,7 +53,7 @@ public partial class _Default : System.Web.UI.Page
         DataSet ds3 = Socut.Data.ExecuteDataSet("select top 4 * from nc_text_gongshi order by id desc");
         this.DataList3.DataSource = ds3;
         this.DataList3.DataBind();
-        string ip = Request.UserHostAddress.ToString().Replace("'", "''");
+        string ip = Request.UserHostAddress.Replace("'", "''");
         // This runs on every load, postbacks included, and before the count, so the total includes
         // this visit.
         Socut.Data.ExecuteNonQuery("insert into nc_ip (nc_ip) values ('" + ip + "')");

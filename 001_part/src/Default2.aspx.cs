@@ -13,7 +13,7 @@ public partial class Default2 : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         // Doubled quotes keep the address inside the SQL string literal.
-        string ip = Request.UserHostAddress.ToString().Replace("'", "''");
+        string ip = Request.UserHostAddress.Replace("'", "''");
         int aa = (int)Socut.Data.ExecuteScalar("select count(*) from nc_ip where nc_ip='" + ip + "'");
         // The insert runs only at 0 to 3 existing rows, so one address is stored at most four
         // times.

@@ -18,7 +18,7 @@ public partial class search01 : System.Web.UI.Page, System.Web.SessionState.IReq
             // The plate is the region prefix plus the number. C# treats a null operand as empty
             // when concatenating, so this is never null, even when a field is missing.
             string type = Request.Form["select"] + Request.Form["number"];
-            Session["num"] = type.ToString();
+            Session["num"] = type;
             System.Data.DataSet ds = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(type) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
             list.DataSource = ds;
             list.DataBind();

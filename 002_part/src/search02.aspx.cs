@@ -24,7 +24,7 @@ public partial class search02 : System.Web.UI.Page, System.Web.SessionState.IReq
             string otherno = Request.Form["otherno"] ?? "";
             // Later postbacks, such as page changes, don't resend otherno, so the plate is kept in
             // session for them.
-            Session["num"] = otherno.ToString();
+            Session["num"] = otherno;
             // The offset is PageSize * (CurrentPageIndex - 1). With a page size of 10, page 3
             // gives 20.
             System.Data.DataSet ds = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(otherno) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);

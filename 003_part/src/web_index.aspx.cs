@@ -29,7 +29,7 @@ using System.IO;
         protected void Page_Load(object sender, EventArgs e)
         {
             //如果没有登陆不能打开此网页°
-            if (Session["login"] != (object)"login")
+            if (Session["login"] != "login")
             {
                 Response.Write("<script>alert('您还未登陆，请先登陆！');window.close();window.open('login.aspx');</script>");
                 Response.End();
@@ -53,12 +53,12 @@ using System.IO;
 
         protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            nc_address.Text = DropDownList1.SelectedValue.ToString();
+            nc_address.Text = DropDownList1.SelectedValue;
         }
 
         protected void DropDownList2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            nc_action.Text = DropDownList2.SelectedValue.ToString();
+            nc_action.Text = DropDownList2.SelectedValue;
         }
 
         protected void Button1_Click(object sender, EventArgs e)

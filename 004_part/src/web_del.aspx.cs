@@ -18,7 +18,7 @@ public partial class admin_del : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         //如果没有登陆不能打开此网页
-        if (Session["login"] != (object)"login")
+        if (Session["login"] != "login")
         {
             Response.Write("<script>alert('您还未登陆，请先登陆！');window.close();window.open('login.aspx');</script>");
             Response.End();

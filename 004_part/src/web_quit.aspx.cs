@@ -10,7 +10,7 @@ public partial class admin_quit : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        String str=(Request.QueryString["exit"] ?? "").Trim().ToString();
+        String str=(Request.QueryString["exit"] ?? "").Trim();
         if(str.Equals("q"))
         {
             Session["login"] = "";
