@@ -14,10 +14,10 @@ public partial class Default2 : System.Web.UI.Page
     {
         // Doubled quotes keep the address inside the SQL string literal.
         string ip = Request.UserHostAddress.Replace("'", "''");
-        int aa = (int)Socut.Data.ExecuteScalar("select count(*) from nc_ip where nc_ip='" + ip + "'");
+        int count = (int)Socut.Data.ExecuteScalar("select count(*) from nc_ip where nc_ip='" + ip + "'");
         // The insert runs only at 0 to 3 existing rows, so one address is stored at most four
         // times.
-        if (aa > 3)
+        if (count > 3)
         {
             Label1.Text = "已经超过3次！";
         }

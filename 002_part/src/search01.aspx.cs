@@ -17,15 +17,15 @@ public partial class search01 : System.Web.UI.Page, System.Web.SessionState.IReq
         {
             // The plate is the region prefix plus the number. C# treats a null operand as empty
             // when concatenating, so this is never null, even when a field is missing.
-            string type = Request.Form["select"] + Request.Form["number"];
-            Session["num"] = type;
-            System.Data.DataSet ds = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(type) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
+            string plateNumber = Request.Form["select"] + Request.Form["number"];
+            Session["num"] = plateNumber;
+            System.Data.DataSet ds = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(plateNumber) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
             list.DataSource = ds;
             list.DataBind();
         }
         // This needs Session["num"] to have been set on the first, non-postback request.
-        string veo = Session["num"].ToString();
-        System.Data.DataSet dss = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(veo) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
+        string num = Session["num"].ToString();
+        System.Data.DataSet dss = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(num) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
         list.DataSource = dss;
         list.DataBind();
     }
@@ -34,8 +34,8 @@ public partial class search01 : System.Web.UI.Page, System.Web.SessionState.IReq
         if (!IsPostBack)
         {
             string plateNumber = Request.Form["select"] + Request.Form["number"];
-            int tempss = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(plateNumber) + "'");
-            if (!(tempss >= 1))
+            int count = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(plateNumber) + "'");
+            if (count < 1)
             {
                 // The entered plate is HTML-encoded because it is echoed into the page.
                 Label1.Text = "(" + System.Web.HttpUtility.HtmlEncode(plateNumber) + ")此车牌号码无违法记录！";
@@ -49,8 +49,8 @@ public partial class search01 : System.Web.UI.Page, System.Web.SessionState.IReq
         ShowData();
         // The record count is refreshed from the session plate on each request so paging stays
         // correct on postbacks.
-        string tt = Session["num"].ToString();
-        AspNetPager1.RecordCount = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(tt) + "'");
+        string num = Session["num"].ToString();
+        AspNetPager1.RecordCount = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(num) + "'");
     }
     protected void AspNetPager1_PageChanged(object sender, System.EventArgs e)
     {

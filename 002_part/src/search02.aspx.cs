@@ -32,8 +32,8 @@ public partial class search02 : System.Web.UI.Page, System.Web.SessionState.IReq
             list.DataBind();
         }
         // Session["num"] must already be set here, otherwise ToString on null throws.
-        string veo = Session["num"].ToString();
-        System.Data.DataSet dss = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(veo) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
+        string num = Session["num"].ToString();
+        System.Data.DataSet dss = Socut.Data.ExecuteDataSet("select * from nc_admin_car where nc_number='" + SqlText(num) + "' order by id desc", (AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1)), AspNetPager1.PageSize);
         list.DataSource = dss;
         list.DataBind();
     }
@@ -42,8 +42,8 @@ public partial class search02 : System.Web.UI.Page, System.Web.SessionState.IReq
         if (!IsPostBack)
         {
             string otherno = Request.Form["otherno"];
-            int tempss = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(otherno) + "'");
-            if (!(tempss >= 1))
+            int count = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(otherno) + "'");
+            if (count < 1)
             {
                 // Zero matches shows a notice instead of a list. The plate is typed by the
                 // visitor, so it is HTML-encoded before being echoed.
@@ -58,8 +58,8 @@ public partial class search02 : System.Web.UI.Page, System.Web.SessionState.IReq
         ShowData();
         // This runs on every request, so the pager's record count is rebuilt from the session
         // plate on each postback too.
-        string tt = Session["num"].ToString();
-        AspNetPager1.RecordCount = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(tt) + "'");
+        string num = Session["num"].ToString();
+        AspNetPager1.RecordCount = (int)Socut.Data.ExecuteScalar("select count(*) from nc_admin_car where nc_number='" + SqlText(num) + "'");
     }
     protected void AspNetPager1_PageChanged(object sender, System.EventArgs e)
     {

@@ -28,7 +28,7 @@ using System.IO;
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            //如果没有登陆不能打开此网页°
+            //如果没有登陆不能打开此网页
             if (Session["login"] != "login")
             {
                 Response.Write("<script>alert('您还未登陆，请先登陆！');window.close();window.open('login.aspx');</script>");
@@ -87,11 +87,11 @@ using System.IO;
                         FileUpload1.SaveAs(SaveLocation);
 
                         //使用SQL语句向数据库中添加记录
-                        string strAdd = SqlText(nc_number.Text);
+                        string strnumber = SqlText(nc_number.Text);
                         string straddress = SqlText(nc_address.Text);
                         string strmethod = SqlText(nc_action.Text);
                         string strtime = SqlText(nc_time.Text);
-                        Socut.Data.ExecuteNonQuery("INSERT INTO nc_admin_car (nc_number,nc_address,nc_action,nc_time,nc_pic) VALUES ('" + strAdd + "','" + straddress + "','" + strmethod + "','" + strtime + "','" + SqlText(SaveName) + "')");
+                        Socut.Data.ExecuteNonQuery("INSERT INTO nc_admin_car (nc_number,nc_address,nc_action,nc_time,nc_pic) VALUES ('" + strnumber + "','" + straddress + "','" + strmethod + "','" + strtime + "','" + SqlText(SaveName) + "')");
                         ///显示
                         Label1.Text = "添加记录成功！";
                      }
